@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Destroyer : MonoBehaviour
+{
+	/// <summary>
+	/// Deactivates rather than destroys whatever enters the trigger.
+	/// </summary>
+	private void OnTriggerEnter(Collider collision)
+	{
+		if (collision.gameObject.tag != "Player" || collision.gameObject.tag != "Ground")
+		{
+			collision.gameObject.SetActive(false);
+		}
+	}
+}
