@@ -51,7 +51,7 @@ public class DiagonalMovement : BaseMovement
 
 	public override void FixedUpdate()
 	{
-		if(IsFrozen == true || GameController.GetMovementState() != GameController.eMovementState.Movement_Normal)
+		if(IsFrozen == true || GameController.GetMovementState() != EGameMovementState.MoveState_PlayGame)
 			return;
 
 		Vector3 currPos = transform.position;

@@ -56,7 +56,7 @@ public class SineWaveMovement : BaseMovement
 
 	public override void FixedUpdate()
 	{
-		if(IsFrozen == true || GameController.GetMovementState() != GameController.eMovementState.Movement_Normal)
+		if(IsFrozen == true || GameController.GetMovementState() != EGameMovementState.MoveState_PlayGame)
 			return;
 
 		float objectHalfWidth = ObjectBounds.x / 2.0f;

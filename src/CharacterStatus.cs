@@ -1,0 +1,5 @@
+[System.Serializable]
+public struct CharacterStatus
+{
+	public int ID;
+}

@@ -1,0 +1,5 @@
+public enum EPooledFXTypes
+{
+	FX_TokenCollect,
+	FX_PowerCollect
+}

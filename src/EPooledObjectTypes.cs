@@ -1,0 +1,4 @@
+public enum EPooledObjectTypes
+{
+	Object_Nest
+}

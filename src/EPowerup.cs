@@ -1,0 +1,6 @@
+public enum EPowerup
+{
+	POWERUP_MAGNET,
+	POWERUP_JETPACK,
+	POWERUP_TIMERSTOP
+}
