@@ -90,7 +90,7 @@ public class GameManager : MonoBehaviour
 	/// <summary>
 	/// Saving on pause covers mobile apps that are suspended and killed without OnDestroy running.
 	/// </summary>
-	public void OnApplicationPaused(bool paused)
+	public void OnApplicationPause(bool paused)
 	{
 		if (paused)
 		{
