@@ -15,6 +15,7 @@ public class HopScene
 	public CoinPickup Coin;
 	public CoinMagnet Magnet;
 	public TimerPickup NestTimer;
+	public CameraMovement CameraMovement;
 	public List<BaseMovement> Nests = new List<BaseMovement>();
 
 	/// <summary>
@@ -54,7 +55,7 @@ public class HopScene
 	}
 
 	/// <summary>
-	/// The persistent managers, the camera and the achievement pop-up.
+	/// The persistent managers, the camera with its audio source and the achievement pop-up.
 	/// </summary>
 	public static void Managers()
 	{
@@ -102,7 +103,6 @@ public class HopScene
 		camera.transform.position = new Vector3(0f, 0f, -10f);
 		camera.AddComponent<Camera>();
 		camera.AddComponent<AudioSource>();
-		camera.AddComponent<CameraMovement>();
 		camera.SetActive(true);
 	}
 
@@ -130,7 +130,7 @@ public class HopScene
 	}
 
 	/// <summary>
-	/// The game scene: managers, the controller with its timer label, the player, a nest of each
+	/// The game scene: managers, the controller with its timer label, the camera's movement, the player, a nest of each
 	/// movement (one with a timer), a coin and a magnet.
 	/// </summary>
 	public static HopScene Build()
@@ -138,6 +138,7 @@ public class HopScene
 		HopScene scene = new HopScene();
 		Managers();
 		scene.GameController = Spawn<PlayerController>("GameController", Vector3.zero, x => x.MainTimer = 30f, Tags.GameController);
+		scene.CameraMovement = Camera.main.gameObject.AddComponent<CameraMovement>();
 
 		GameObject label = Create("TimerLabel");
 		scene.TimerLabel = label.AddComponent<Text>();
