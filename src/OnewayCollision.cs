@@ -45,7 +45,7 @@ public class OnewayCollision : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionExit(Collision collision) 
 	{
-		if (collision.transform.parent == null || collision.transform.parent == this)
+		if (collision.transform.parent == null || collision.transform.parent == transform)
 		{
 			foreach (Transform child in transform) {
 				if (child.renderer != null) {
