@@ -47,6 +47,8 @@ public static class Program
 		Console.WriteLine("== " + moment + " (t = " + Time.time.ToString("F2") + " s)");
 		Console.WriteLine("Timer label: " + scene.TimerLabel.text + "  nest timer: " + scene.NestTimer.GetComponentInChildren<UnityEngine.UI.Text>().text);
 		Console.WriteLine("Run tokens: " + controller.EggTokens + "  bank tokens: " + GameManager.GetCurrentTokens() + "  golden eggs: " + GameManager.GetCurrentGoldenEggs());
+		UnityEngine.UI.Text popup = AchievementDisplay.Instance.GetComponent<UnityEngine.UI.Text>();
+		Console.WriteLine("Achievement shown: " + (popup.enabled ? popup.text : "none"));
 		Console.WriteLine("Frozen nest: " + (controller.FreezeNest ? controller.FreezeNest.name : "none"));
 		foreach (BaseMovement nest in scene.Nests)
 		{

@@ -6,10 +6,7 @@ public class AdTests : SceneTest
 	{
 		HopScene.Managers();
 		AdManager ads = AdManager.instance;
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		try
+		string printed = Printed(() =>
 		{
 			ads.ShowBanner();
 			ads.EnableUnityAds = false;
@@ -22,12 +19,8 @@ public class AdTests : SceneTest
 			GameManager.SetDisableAds(true);
 			ads.ShowBanner();
 			ads.ShowRandomBanner();
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		string[] shown = output.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
+		});
+		string[] shown = printed.Split('\n', StringSplitOptions.RemoveEmptyEntries);
 		Assert.StartsWith("Unity ad shown", shown[0]);
 		Assert.StartsWith("AdMob interstitial shown", shown[1]);
 		Assert.InRange(shown.Length - 2, 130, 250);

@@ -51,6 +51,7 @@ public class FacebookTests : SceneTest
 		FB.API("/app/scores", HttpMethod.GET, x => posted = x.Text);
 		Assert.Contains("{\"score\":55,\"user\":{\"id\":\"1\"}}", posted);
 
+		Assert.Contains("I just scored 55", Printed(() => FacebookManager.Instance.OnShare(55)));
 		FacebookManager.Instance.Logout();
 		Assert.False(FacebookManager.Instance.IsLoggedIn());
 	}

@@ -21,6 +21,23 @@ public abstract class SceneTest
 		}
 	}
 
+	/// <summary>What the action prints, where the stand-ins of outside services report.</summary>
+	protected static string Printed(Action action)
+	{
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
 	protected static void Tap(GameObject target)
 	{
 		Engine.Click(HopScene.ScreenPoint(target.transform.position));

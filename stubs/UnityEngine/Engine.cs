@@ -56,6 +56,7 @@ namespace UnityEngine
 			Input.touches = new Touch[0];
 		}
 
+		/// <summary>Sends the message to every active, enabled script, starting it first; with no message, only starts what has not started.</summary>
 		private static void Tick(string message)
 		{
 			foreach (GameObject gameObject in GameObject.All.ToArray())
