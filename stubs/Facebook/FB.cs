@@ -1,4 +1,4 @@
-// Stand-in for the Facebook SDK, not the sign-in service itself: it reads the social graph from the
+// Stand-in for the Facebook SDK and the sign-in service behind it, which is not rebuilt: it reads the social graph from the
 // JSON file that HOP_FB_GRAPH names and answers from it, with no network. The file holds "me" (the
 // player's profile reply, with friends and pictures) and "scores" (the app's scores reply).
 using System.Text.Json.Nodes;

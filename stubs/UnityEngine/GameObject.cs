@@ -45,7 +45,7 @@ namespace UnityEngine
 		{
 			T component = new T();
 			component.go = this;
-			foreach (System.Reflection.FieldInfo field in typeof(T).GetFields())
+			foreach (System.Reflection.FieldInfo field in typeof(T).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
 			{
 				Type type = field.FieldType;
 				if (field.GetValue(component) == null && type.IsSerializable && type != typeof(string) && !typeof(Delegate).IsAssignableFrom(type))
