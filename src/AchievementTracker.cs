@@ -177,6 +177,7 @@ public class AchievementTracker : MonoBehaviour
 	public void Reset()
 	{
 		Data = new AchievementData();
+		InitData();
 	}
 
 	private void OnDestroy()

@@ -49,8 +49,11 @@ public class AchievementTests : SceneTest
 		Assert.Equal((5L, true), tracker.GetTargetList().Where(x => x.Type == EAchievementTypes.Total_Coins_Collected).Select(x => (x.CurrentValue, x.Completed)).Single());
 
 		tracker.Reset();
+		coins = tracker.GetTargetList().First(x => x.Type == EAchievementTypes.Total_Coins_Collected);
+		Assert.Equal((0L, 2, false), (coins.CurrentValue, coins.TargetValue, coins.Completed));
+		GameManager.AddTokens(1);
 		tracker.Save();
 		Engine.Reset();
-		Assert.Equal(0L, Tracker().GetTargetList().Sum(x => x.CurrentValue));
+		Assert.Equal(1L, Tracker().GetTargetList().Sum(x => x.CurrentValue));
 	}
 }
