@@ -143,9 +143,7 @@ public class SoundManager : MonoBehaviour
                 break;
 
             case ActionType.Action_Freeze:
-                // Find returns the first name containing "Freeze", which also matches names
-                // containing "UnFreeze", so list order decides.
-                selectedClip = searchSounds.Find(x => x.name.Contains("Freeze"));
+                selectedClip = searchSounds.Find(x => x.name.Contains("Freeze") && !x.name.Contains("UnFreeze"));
                 break;
 
             case ActionType.Action_UnFreeze:

@@ -10,6 +10,10 @@ public class SoundTests : SceneTest
 		SoundManager sound = SoundManager.Instance;
 		AudioSource source = Camera.main.audio;
 		sound.ButtonSound = new AudioClip { name = "Button" };
+		// The test's own order: the unfreeze clip before the freeze clip.
+		sound.AvailableAudio.Reverse();
+		sound.enabled = false;
+		sound.enabled = true;
 		foreach (SoundManager.ActionType action in new[] { SoundManager.ActionType.Action_Jump, SoundManager.ActionType.Action_CollectPower, SoundManager.ActionType.Action_Freeze, SoundManager.ActionType.Action_UnFreeze, SoundManager.ActionType.Action_ButtonClicked })
 		{
 			sound.PlaySFX(action);
