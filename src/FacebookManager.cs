@@ -22,6 +22,7 @@ public class FacebookManager : MonoBehaviour
     FBLoginCallback CallbackOnLogin = null;
     private bool bQueryScores = false;
     private bool bFBLoginRequest = false;
+    private bool bProfileRetried = false;
     private string meQueryString = "/v2.0/me?fields=id,picture.width(128).height(128),first_name,friends.fields(first_name,id,picture.width(128).height(128))";
 
     public Dictionary<string, FacebookUser> ProfileList = new Dictionary<string, FacebookUser>();
@@ -125,6 +126,7 @@ public class FacebookManager : MonoBehaviour
     {
         // The profile and friends query and the player's own picture load run independently;
         // either may finish first.
+        bProfileRetried = false;
         FB.API(this.meQueryString, HttpMethod.GET, APICallback);
 
         // Pull out the user pictures
@@ -268,8 +270,8 @@ public class FacebookManager : MonoBehaviour
     }
 
     /// <summary>
-    /// On error the same query is sent again and the login callback gets false. Each further
-    /// failure repeats this.
+    /// On a first error the same query is sent once more; if that fails too, the login callback
+    /// gets false.
     /// </summary>
     private void APICallback(FBResult result)
     {
@@ -277,7 +279,12 @@ public class FacebookManager : MonoBehaviour
         if (result.Error != null)
         {
             Util.LogError(result.Error);
-            FB.API(meQueryString, HttpMethod.GET, APICallback);
+            if (!bProfileRetried)
+            {
+                bProfileRetried = true;
+                FB.API(meQueryString, HttpMethod.GET, APICallback);
+                return;
+            }
             if (CallbackOnLogin != null)
             {
                 CallbackOnLogin(false);

@@ -61,7 +61,12 @@ public class FacebookTests : SceneTest
 	{
 		HopScene.Managers();
 		bool? loggedIn = null;
-		FacebookManager.Instance.Login(x => loggedIn = x);
+		int reports = 0;
+		FacebookManager.Instance.Login(x => (loggedIn, reports) = (x, reports + 1));
 		Assert.False(loggedIn);
+
+		// A profile query that keeps failing is sent once more, then reported once.
+		FacebookManager.Instance.gameObject.SendMessage("APICallback", new FBResult { Error = "offline" });
+		Assert.Equal((false, 2), (loggedIn, reports));
 	}
 }
