@@ -110,13 +110,14 @@ public class InputManager : MonoBehaviour
 
 	private void TriggerEvent(InputType type, GameObject ClickedObj = null)
 	{
-		// An event whose bit is set in StopInputList, or that has no listeners, is dropped.
-		if ((StopInputList & (int)type) == (int)type || !CallbackList.ContainsKey(type))
+		// An event whose bit is set in StopInputList, or that has no listeners, is dropped; an
+		// object tap with no listeners still falls back to a single tap below.
+		if ((StopInputList & (int)type) == (int)type || (!CallbackList.ContainsKey(type) && type != InputType.Touch_Object))
 		{
 			return;
 		}
 		bool handled = false;
-		foreach (CallbackData item in CallbackList[type])
+		foreach (CallbackData item in CallbackList.ContainsKey(type) ? CallbackList[type] : new List<CallbackData>())
 		{
 			// Object taps go only to the first callback bound to the hit object; other types go to
 			// every callback.
@@ -253,7 +254,7 @@ public class InputManager : MonoBehaviour
 				}
 			}
 		}
-		else if (Input.GetMouseButton(0))
+		else if (Input.GetMouseButtonDown(0))
 		{
 			TriggerEvent(InputType.Touch_Any);
 		}

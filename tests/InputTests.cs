@@ -52,6 +52,13 @@ public class InputTests : SceneTest
 			Touch(TouchPhase.Moved, 480f);
 			Touch(TouchPhase.Ended, 480f);
 		}));
+
+		// In a scene where no object listener was ever registered, a tap on an object is a single tap.
+		Engine.Reset();
+		HopScene.Spawn<InputManager>("InputManager", Vector3.zero).RegisterEvent(InputManager.InputType.Touch_Single, Callbacks[InputManager.InputType.Touch_Single]);
+		HopScene.Spawn<Camera>("Main Camera", new Vector3(0f, 0f, -10f), null, Tags.MainCam);
+		HopScene.Spawn<Collider>("Box", Vector3.zero);
+		Assert.Equal(new[] { "Touch_Single" }, Events(() => Engine.Click(HopScene.ScreenPoint(Vector3.zero))));
 	}
 
 	[Fact]

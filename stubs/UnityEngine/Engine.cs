@@ -26,6 +26,7 @@ namespace UnityEngine
 				}
 			}
 			Input.touches = new Touch[0];
+			Input.mouseHeldLastFrame = Input.mouseHeld;
 			Input.mouseHeld = false;
 			Input.mouseReleased = false;
 		}

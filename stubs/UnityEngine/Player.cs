@@ -31,12 +31,19 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 		public static bool mouseHeld;
 		public static bool mouseReleased;
+		internal static bool mouseHeldLastFrame;
 
 		public static int touchCount { get { return touches.Length; } }
 
 		public static bool GetMouseButton(int button)
 		{
 			return button == 0 && mouseHeld;
+		}
+
+		/// <summary>Only on the first frame of a hold.</summary>
+		public static bool GetMouseButtonDown(int button)
+		{
+			return button == 0 && mouseHeld && !mouseHeldLastFrame;
 		}
 
 		public static bool GetMouseButtonUp(int button)
