@@ -51,7 +51,7 @@ public class CameraMovement : MonoBehaviour
 		Vector3 position = base.transform.position;
 		position.y = newY;
 		base.transform.position = position;
-		if (newY == LerpPosition.y)
+		if (Mathf.Approximately(newY, LerpPosition.y + CamOffset))
 		{
 			ShouldLerp = false;
 		}

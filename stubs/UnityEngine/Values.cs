@@ -151,6 +151,12 @@ namespace UnityEngine
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Abs(float f) { return Math.Abs(f); }
 
+		/// <summary>Equal within a millionth of the larger size, or both next to zero.</summary>
+		public static bool Approximately(float a, float b)
+		{
+			return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
+		}
+
 		/// <summary>1 for zero and above, -1 below zero.</summary>
 		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 
