@@ -21,9 +21,16 @@ public static T Load<T >() where T : new()
         BinaryFormatter Bf = new BinaryFormatter(); 
         FileStream FileReader = System.IO.File.Open(Application.persistentDataPath + "/" + TypeDataLoaded.GetFileName(), FileMode.Open); 
         
-        DataToReturn = (T) Bf.Deserialize(FileReader);
+        try
+        {
+            DataToReturn = (T) Bf.Deserialize(FileReader);
+            Debug.Log("Loaded " + DataToReturn + " Successful" ); 
+        }
+        catch (System.Runtime.Serialization.SerializationException)
+        {
+            Debug.LogError("Failed To Load File" ); 
+        }
         FileReader.Close(); 
-        Debug.Log("Loaded " + DataToReturn + " Successful" ); 
     } 
     else 
 	{ 
