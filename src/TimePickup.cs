@@ -32,7 +32,7 @@ public class TimePickup : Pickup
 	void OnEnable()
 	{
 		
-		TimeToAdd = Random.Range(TimeMin,TimeMax);
+		TimeToAdd = Random.Range(TimeMin,TimeMax + 1);
 	
 	
 		TextReference.text = TimeToAdd.ToString();

@@ -70,7 +70,7 @@ public class PickupTests : SceneTest
 		GameObject label = HopScene.Create("TimeLabel");
 		Text text = label.AddComponent<Text>();
 		label.SetActive(true);
-		HopScene.Spawn<TimePickup>("TimePickup", at, x => (x.TimeMin, x.TimeMax, x.TextReference) = (3, 4, text));
+		HopScene.Spawn<TimePickup>("TimePickup", at, x => (x.TimeMin, x.TimeMax, x.TextReference) = (3, 3, text));
 		Assert.Equal("3", text.text);
 		Play(1);
 		Assert.Equal(1, GameManager.GetCurrentGoldenEggs());
