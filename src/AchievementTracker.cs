@@ -83,7 +83,7 @@ public class AchievementTracker : MonoBehaviour
 				achievementTarget.CurrentValue += value;
 				// Only one level is paid per call, even when a single large value passes several
 				// thresholds.
-				if (achievementTarget.CurrentValue >= achievementTarget.TargetValue)
+				if (!achievementTarget.Completed && achievementTarget.CurrentValue >= achievementTarget.TargetValue)
 				{
 					OnAchievementUnlocked(achievementTarget);
 				}
