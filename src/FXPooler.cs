@@ -107,6 +107,9 @@ public class FXPooler : MonoBehaviour {
 			List<GameObject> Objects = entry.Value;
 			for(int i=0;i<Objects.Count;i++)
 			{
+				if(Objects[i] == null)
+					continue;
+
 				Objects[i].SetActive(false);
 			}
 		}	

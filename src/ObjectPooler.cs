@@ -85,6 +85,9 @@ public class ObjectPooler : MonoBehaviour {
 			List<GameObject> Objects = entry.Value;
 			for(int i=0;i<Objects.Count;i++)
 			{
+				if(Objects[i] == null)
+					continue;
+
 				Objects[i].SetActive(false);
 			}
 		}	
