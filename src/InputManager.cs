@@ -110,14 +110,16 @@ public class InputManager : MonoBehaviour
 
 	private void TriggerEvent(InputType type, GameObject ClickedObj = null)
 	{
-		// An event whose bit is set in StopInputList, or that has no listeners, is dropped; an
-		// object tap with no listeners still falls back to a single tap below.
-		if ((StopInputList & (int)type) == (int)type || (!CallbackList.ContainsKey(type) && type != InputType.Touch_Object))
+		// An event whose bit is set in StopInputList is dropped; a type never registered has no
+		// listeners, like one whose listeners were all unregistered.
+		if ((StopInputList & (int)type) == (int)type)
 		{
 			return;
 		}
+		List<CallbackData> listeners;
+		CallbackList.TryGetValue(type, out listeners);
 		bool handled = false;
-		foreach (CallbackData item in CallbackList.ContainsKey(type) ? CallbackList[type] : new List<CallbackData>())
+		foreach (CallbackData item in listeners ?? new List<CallbackData>())
 		{
 			// Object taps go only to the first callback bound to the hit object; other types go to
 			// every callback.
