@@ -19,10 +19,10 @@ public class AchievementTracker : MonoBehaviour
 	{
 		// Runs before the duplicate check, so the first instance survives scene loads and any
 		// later copy destroys itself.
-		DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 		if (Instance != null)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else
 		{

@@ -26,10 +26,10 @@ public class AdManager : MonoBehaviour
 
 	private void Awake()
 	{
-		DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 		if (instance != null)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 			return;
 		}
 		instance = this;

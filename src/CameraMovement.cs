@@ -29,9 +29,9 @@ public class CameraMovement : MonoBehaviour
 		GameObject currentPlayer = GameController.GetCurrentPlayer();
 		if (ShouldFollow && (bool)currentPlayer)
 		{
-			Vector3 position = base.transform.position;
+			Vector3 position = transform.position;
 			position.y = currentPlayer.transform.position.y + FollowOffset;
-			base.transform.position = position;
+			transform.position = position;
 			// Remembering the followed height gives LerpToNest a point to ease back to once
 			// following stops.
 			LerpPosition = position;
@@ -44,13 +44,13 @@ public class CameraMovement : MonoBehaviour
 
 	private void LerpToNest()
 	{
-		float y = base.transform.position.y;
+		float y = transform.position.y;
 		// Each frame covers deltaTime * LerpSpeed of the remaining gap, e.g. 0.016 * 1 is about
 		// 1.6% per frame at 60 fps.
 		float newY = Mathf.Lerp(y, LerpPosition.y + CamOffset, Time.deltaTime * LerpSpeed);
-		Vector3 position = base.transform.position;
+		Vector3 position = transform.position;
 		position.y = newY;
-		base.transform.position = position;
+		transform.position = position;
 		if (Mathf.Approximately(newY, LerpPosition.y + CamOffset))
 		{
 			ShouldLerp = false;

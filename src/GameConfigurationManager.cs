@@ -11,10 +11,10 @@ public class GameConfigurationManager : MonoBehaviour
 
 	private void Awake()
 	{
-		DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 		if (Instance != null)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 			return;
 		}
 		Instance = this;

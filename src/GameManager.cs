@@ -24,10 +24,10 @@ public class GameManager : MonoBehaviour
 
 	private void Awake()
 	{
-		DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 		if (Instance != null)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 			return;
 		}
 		// Instance is set before Load, so the static accessors below depend on this Awake having
