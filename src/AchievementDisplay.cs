@@ -21,7 +21,7 @@ public class AchievementDisplay : MonoBehaviour
 	/// </summary>
 	public static void ShowAchievement(string title)
 	{
-		if ((bool)Instance)
+		if (Instance)
 		{
 			Instance.TitleText.text = title;
 			Instance.TitleText.enabled = true;

@@ -182,7 +182,7 @@ public class AchievementTracker : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		if ((bool)Instance)
+		if (Instance)
 		{
 			Instance.Save();
 		}

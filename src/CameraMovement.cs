@@ -27,7 +27,7 @@ public class CameraMovement : MonoBehaviour
 	private void Update()
 	{
 		GameObject currentPlayer = GameController.GetCurrentPlayer();
-		if (ShouldFollow && (bool)currentPlayer)
+		if (ShouldFollow && currentPlayer)
 		{
 			Vector3 position = transform.position;
 			position.y = currentPlayer.transform.position.y + FollowOffset;
@@ -36,7 +36,7 @@ public class CameraMovement : MonoBehaviour
 			// following stops.
 			LerpPosition = position;
 		}
-		else if (ShouldLerp && (bool)currentPlayer)
+		else if (ShouldLerp && currentPlayer)
 		{
 			LerpToNest();
 		}

@@ -65,15 +65,15 @@ public class GameManager : MonoBehaviour
 	{
 		SaveDataManager.Save(UserData);
 		SaveDataManager.Save(BoosterData);
-		if ((bool)StoreDatabase.Instance)
+		if (StoreDatabase.Instance)
 		{
 			StoreDatabase.Instance.Save();
 		}
-		if ((bool)AchievementTracker.Instance)
+		if (AchievementTracker.Instance)
 		{
 			AchievementTracker.Instance.Save();
 		}
-		if ((bool)GameConfigurationManager.Instance)
+		if (GameConfigurationManager.Instance)
 		{
 			GameConfigurationManager.Instance.SaveOptions();
 		}
@@ -81,7 +81,7 @@ public class GameManager : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		if ((bool)Instance)
+		if (Instance)
 		{
 			Instance.Save();
 		}

@@ -273,7 +273,7 @@ public class InputManager : MonoBehaviour
 			RaycastHit hitInfo = default(RaycastHit);
 			if (Physics.Raycast(Camera.main.ScreenPointToRay(InputPos), out hitInfo))
 			{
-				if ((bool)hitInfo.transform.gameObject)
+				if (hitInfo.transform.gameObject)
 				{
 					TriggerEvent(InputType.Touch_Object, hitInfo.transform.gameObject);
 				}

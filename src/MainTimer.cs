@@ -19,7 +19,7 @@ public class MainTimer : MonoBehaviour
 
 	private void Update()
 	{
-		if ((bool)GameController)
+		if (GameController)
 		{
 			// The cast truncates toward zero, so 9.9 shows as 9.
 			int seconds = (int)GameController.MainTimer;
