@@ -57,7 +57,7 @@ public class AchievementTracker : MonoBehaviour
 			{
 				AchievementProgress achievementProgress = new AchievementProgress();
 				achievementProgress.Type = achievementDetail.Type;
-				achievementProgress.CurrentValue = 0L;
+				achievementProgress.CurrentValue = 0;
 				Data.CurrentValues.Add(achievementProgress);
 				AchievementTarget newTarget = new AchievementTarget();
 				newTarget.CurrentValue = achievementProgress.CurrentValue;
@@ -76,8 +76,7 @@ public class AchievementTracker : MonoBehaviour
 		List<EAchievementTypes> list = new List<EAchievementTypes>(TargetList.Keys);
 		for (int i = 0; i < list.Count; i++)
 		{
-			EAchievementTypes key = list[i];
-			AchievementTarget achievementTarget = TargetList[key];
+			AchievementTarget achievementTarget = TargetList[list[i]];
 			if (type == achievementTarget.Type)
 			{
 				achievementTarget.CurrentValue += value;
@@ -144,8 +143,7 @@ public class AchievementTracker : MonoBehaviour
 		List<AchievementTarget> list = new List<AchievementTarget>();
 		foreach (KeyValuePair<EAchievementTypes, AchievementTarget> target in TargetList)
 		{
-			AchievementTarget value = target.Value;
-			list.Add(value);
+			list.Add(target.Value);
 		}
 		return list;
 	}

@@ -298,9 +298,7 @@ public class FacebookManager : MonoBehaviour
             CallbackOnLogin(true);
         }
 
-        Dictionary<string, string> fbProfile = null;
-
-        fbProfile = Util.DeserializeJSONProfile(result.Text);
+        Dictionary<string, string> fbProfile = Util.DeserializeJSONProfile(result.Text);
         CurrentPlayer.FirstName = fbProfile["first_name"];
         CurrentPlayer.ID = fbProfile["id"];
         CurrentPlayer.ImageURL = fbProfile["image_url"];

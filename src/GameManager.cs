@@ -39,8 +39,7 @@ public class GameManager : MonoBehaviour
 
 	public void CalculateXPForNextLevel()
 	{
-		int nextLevel = UserData.CurrentLevel;
-		nextLevel++;
+		int nextLevel = UserData.CurrentLevel + 1;
 		// Integer division rounds the half term down: from level 2, next is 3, giving 300 + 100 =
 		// 400 XP.
 		NextLevelXP = nextLevel * 100 + nextLevel / 2 * 100;

@@ -157,8 +157,7 @@ public class InputManager : MonoBehaviour
 		}
 		if (Input.touchCount > 0)
 		{
-			Touch[] touches = Input.touches;
-			foreach (Touch touch in touches)
+			foreach (Touch touch in Input.touches)
 			{
 				switch (touch.phase)
 				{
@@ -184,7 +183,7 @@ public class InputManager : MonoBehaviour
 						Vector2 delta = touch.position - fingerStartPos;
 						// The larger axis wins, so the vector has one nonzero part and only one
 						// direction fires; a tie counts as vertical.
-						Vector2 direction = ((!(Mathf.Abs(delta.x) > Mathf.Abs(delta.y))) ? (Vector2.up * Mathf.Sign(delta.y)) : (Vector2.right * Mathf.Sign(delta.x)));
+						Vector2 direction = Mathf.Abs(delta.x) > Mathf.Abs(delta.y) ? Vector2.right * Mathf.Sign(delta.x) : Vector2.up * Mathf.Sign(delta.y);
 						if (direction.x != 0f)
 						{
 							if (direction.x > 0f)
@@ -227,7 +226,7 @@ public class InputManager : MonoBehaviour
 						if (swipeTime < maxSwipeTime && swipeDistance > minSwipeDist)
 						{
 							Vector2 delta = touch.position - fingerStartPos;
-							Vector2 direction = ((!(Mathf.Abs(delta.x) > Mathf.Abs(delta.y))) ? (Vector2.up * Mathf.Sign(delta.y)) : (Vector2.right * Mathf.Sign(delta.x)));
+							Vector2 direction = Mathf.Abs(delta.x) > Mathf.Abs(delta.y) ? Vector2.right * Mathf.Sign(delta.x) : Vector2.up * Mathf.Sign(delta.y);
 							if (direction.x != 0f)
 							{
 								if (direction.x > 0f)
@@ -268,9 +267,9 @@ public class InputManager : MonoBehaviour
 
 	private void CheckObjectClickEvents(Vector3 InputPos)
 	{
-		if (!(Time.timeScale <= 0f))
+		if (Time.timeScale > 0f)
 		{
-			RaycastHit hitInfo = default(RaycastHit);
+			RaycastHit hitInfo;
 			if (Physics.Raycast(Camera.main.ScreenPointToRay(InputPos), out hitInfo))
 			{
 				if (hitInfo.transform.gameObject)

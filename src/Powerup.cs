@@ -31,7 +31,7 @@ public class Powerup : Pickup {
 		Activate();
 		gameObject.SetActive(false);
 		
-		AchievementTracker.Instance.AddAchivementValue(EAchievementTypes.Total_Powers_Collected, 1L);
+		AchievementTracker.Instance.AddAchivementValue(EAchievementTypes.Total_Powers_Collected, 1);
 		
 		GameObject FX = FXPooler.Instance.GetPooledObject(EPooledFXTypes.FX_PowerCollect);
 

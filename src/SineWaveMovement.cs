@@ -37,7 +37,7 @@ public class SineWaveMovement : BaseMovement
 		float leftPosX = -rightBoundary.x + halfWidth;
 		float rightPosX = rightBoundary.x - halfWidth;
 		float distanceX = rightPosX - leftPosX;
-		float eachDistanceX = distanceX / (float) count;
+		float eachDistanceX = distanceX / count;
 		
 		Vector3 nextPos = new Vector3(leftPosX, 0, 0);
 		Vector3[] result = new Vector3[count];
