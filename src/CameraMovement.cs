@@ -21,7 +21,7 @@ public class CameraMovement : MonoBehaviour
 
 	private void Start()
 	{
-		GameController = GameObject.FindGameObjectWithTag("GameController").GetComponent<PlayerController>();
+		GameController = GameObject.FindGameObjectWithTag(Tags.GameController).GetComponent<PlayerController>();
 	}
 
 	private void Update()

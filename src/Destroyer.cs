@@ -7,7 +7,7 @@ public class Destroyer : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter(Collider collision)
 	{
-		if (collision.gameObject.tag != "Player" && collision.gameObject.tag != "Ground")
+		if (collision.gameObject.tag != Tags.Player && collision.gameObject.tag != "Ground")
 		{
 			collision.gameObject.SetActive(false);
 		}

@@ -14,7 +14,7 @@ public class MainTimer : MonoBehaviour
 	{
 		TimerText = GetComponent<Text>();
 		TimerText.color = Color.green;
-		GameController = GameObject.FindGameObjectWithTag("GameController").GetComponent<PlayerController>();
+		GameController = GameObject.FindGameObjectWithTag(Tags.GameController).GetComponent<PlayerController>();
 	}
 
 	private void Update()

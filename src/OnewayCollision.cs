@@ -14,7 +14,7 @@ public class OnewayCollision : MonoBehaviour
 	
 	void Start()
 	{
-		GameController = GameObject.FindGameObjectWithTag("GameController").GetComponent<PlayerController>();
+		GameController = GameObject.FindGameObjectWithTag(Tags.GameController).GetComponent<PlayerController>();
 	}
 	
 	void Update()

@@ -7,7 +7,7 @@ public abstract class Pickup : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		
-		GameController = GameObject.FindGameObjectWithTag("GameController").GetComponent<PlayerController>();
+		GameController = GameObject.FindGameObjectWithTag(Tags.GameController).GetComponent<PlayerController>();
 	}
 	
 	protected abstract void OnPickup ();

@@ -17,7 +17,7 @@ public class TimerPickup : MonoBehaviour {
 	void OnEnable()
 	{
 		TimerText = GetComponentInChildren<UnityEngine.UI.Text>();
-		GameController = GameObject.FindGameObjectWithTag("GameController").GetComponent<PlayerController>();
+		GameController = GameObject.FindGameObjectWithTag(Tags.GameController).GetComponent<PlayerController>();
 		
 		NestMovement = GetComponent<BaseMovement>();
 		
@@ -36,7 +36,7 @@ public class TimerPickup : MonoBehaviour {
 		
 		TimerText = GetComponentInChildren<UnityEngine.UI.Text>();
 		
-		GameController = GameObject.FindGameObjectWithTag("GameController").GetComponent<PlayerController>();
+		GameController = GameObject.FindGameObjectWithTag(Tags.GameController).GetComponent<PlayerController>();
 	}
 	
 	protected void OnPickup()
@@ -85,7 +85,7 @@ public class TimerPickup : MonoBehaviour {
 	
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		if(collision.gameObject.tag == "Player" && !PickedUp)
+		if(collision.gameObject.tag == Tags.Player && !PickedUp)
 		{
 			OnPickup();
 			PickedUp = true;

@@ -8,7 +8,7 @@ public class TouchBox : MonoBehaviour
 	void Start ()
 	{
 		movement = transform.parent.gameObject.GetComponent<BaseMovement>();
-		GameController = GameObject.FindGameObjectWithTag("GameController").GetComponent<PlayerController>();
+		GameController = GameObject.FindGameObjectWithTag(Tags.GameController).GetComponent<PlayerController>();
 
 		if (InputManager.Instance)
 		{
