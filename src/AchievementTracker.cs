@@ -42,12 +42,12 @@ public class AchievementTracker : MonoBehaviour
 		foreach (AchievementDetail achievementDetail in AchievementDetails)
 		{
 			bool found = false;
-			foreach (AchievementProgress currentValue in Data.CurrentValues)
+			foreach (AchievementProgress progress in Data.CurrentValues)
 			{
-				if (currentValue.Type == achievementDetail.Type)
+				if (progress.Type == achievementDetail.Type)
 				{
 					AchievementTarget achievementTarget = new AchievementTarget();
-					achievementTarget.CurrentValue = currentValue.CurrentValue;
+					achievementTarget.CurrentValue = progress.CurrentValue;
 					achievementTarget.Type = achievementDetail.Type;
 					SetTargetDetails(achievementDetail, achievementTarget);
 					found = true;

@@ -55,7 +55,7 @@ public class InputManager : MonoBehaviour
 
 	private bool DidSwipe;
 
-	private int StopInputList;
+	private int StopInputMask;
 
 	private void Awake()
 	{
@@ -110,9 +110,9 @@ public class InputManager : MonoBehaviour
 
 	private void TriggerEvent(InputType type, GameObject ClickedObj = null)
 	{
-		// An event whose bit is set in StopInputList is dropped; a type never registered has no
+		// An event whose bit is set in StopInputMask is dropped; a type never registered has no
 		// listeners, like one whose listeners were all unregistered.
-		if ((StopInputList & (int)type) == (int)type)
+		if ((StopInputMask & (int)type) == (int)type)
 		{
 			return;
 		}
@@ -290,12 +290,12 @@ public class InputManager : MonoBehaviour
 
 	public void DisableInput(InputType type)
 	{
-		StopInputList |= (int)type;
+		StopInputMask |= (int)type;
 	}
 
 	public void EnableInput(InputType type)
 	{
-		StopInputList &= ~(int)type;
+		StopInputMask &= ~(int)type;
 	}
 
 	/// <summary>
