@@ -7,12 +7,11 @@ using UnityEngine;
 /// </summary>
 public class InputManager : MonoBehaviour
 {
+	/// <summary>
+	/// Values are single bits so DisableInput and EnableInput can mask several types in one int.
+	/// </summary>
 	public enum InputType
 	{
-		/// <summary>
-		/// Values are single bits so DisableInput and EnableInput can mask several types in one
-		/// int.
-		/// </summary>
 		Touch_Any = 2,
 		Touch_Single = 4,
 		Touch_Object = 8,
