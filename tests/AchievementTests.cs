@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>Job 3: achievements.</summary>
+/// <summary>Achievements.</summary>
 public class AchievementTests : SceneTest
 {
 	private static AchievementTracker Tracker()

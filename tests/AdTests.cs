@@ -1,4 +1,4 @@
-/// <summary>Job 14: ads, on the stand-ins of the two ad services.</summary>
+/// <summary>Ads, on the stand-ins of the two ad services.</summary>
 public class AdTests : SceneTest
 {
 	[Fact]

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>Job 16: TestSciptBGLayer.</summary>
+/// <summary>TestSciptBGLayer.</summary>
 public class BackgroundLayerTests : SceneTest
 {
 	[Fact]

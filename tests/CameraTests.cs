@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>Job 11: the camera.</summary>
+/// <summary>The camera.</summary>
 public class CameraTests : SceneTest
 {
 	[Fact]

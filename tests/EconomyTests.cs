@@ -1,4 +1,4 @@
-/// <summary>Job 2: the economy and player settings through GameManager's static calls.</summary>
+/// <summary>The economy and player settings through GameManager's static calls.</summary>
 public class EconomyTests : SceneTest
 {
 	[Fact]

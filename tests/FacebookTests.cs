@@ -3,7 +3,7 @@ using Facebook;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>Job 13: the Facebook leaderboard, on the stand-in's graph file.</summary>
+/// <summary>The Facebook leaderboard, on the stand-in's graph file.</summary>
 public class FacebookTests : SceneTest
 {
 	private const string Graph = @"{

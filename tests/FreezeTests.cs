@@ -1,4 +1,4 @@
-/// <summary>Job 5: tap to freeze a nest.</summary>
+/// <summary>Tap to freeze a nest.</summary>
 public class FreezeTests : SceneTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Job 6: input events.</summary>
+/// <summary>Input events.</summary>
 public class InputTests : SceneTest
 {
 	private readonly List<string> Fired = new List<string>();

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>Job 4: nest movements.</summary>
+/// <summary>Nest movements.</summary>
 public class MovementTests : SceneTest
 {
 	private static Vector3[] Positions(HopScene scene)

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>Job 15: options and store data.</summary>
+/// <summary>Options and store data.</summary>
 public class OptionsTests : SceneTest
 {
 	[Fact]

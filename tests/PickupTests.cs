@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>Job 7: pickups and powers.</summary>
+/// <summary>Pickups and powers.</summary>
 public class PickupTests : SceneTest
 {
 	private static List<AudioClip> Played()

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>Job 12: one-way platforms and the Destroyer.</summary>
+/// <summary>One-way platforms and the Destroyer.</summary>
 public class PlatformTests : SceneTest
 {
 	[Fact]

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>Job 9: pooling.</summary>
+/// <summary>Pooling.</summary>
 public class PoolingTests : SceneTest
 {
 	[Fact]

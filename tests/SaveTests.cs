@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>Job 1: save and load.</summary>
+/// <summary>Save and load.</summary>
 public class SaveTests : SceneTest
 {
 	[Fact]

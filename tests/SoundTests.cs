@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>Job 10: sound.</summary>
+/// <summary>Sound.</summary>
 public class SoundTests : SceneTest
 {
 	[Fact]

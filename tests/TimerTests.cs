@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>Job 8: the main timer and the nests' timers.</summary>
+/// <summary>The main timer and the nests' timers.</summary>
 public class TimerTests : SceneTest
 {
 	[Fact]
